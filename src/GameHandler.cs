@@ -299,7 +299,7 @@ public class GameHandler : MonoBehaviour {
 		  allenimes = GameObject.FindGameObjectsWithTag("Flesh");
 		if (allenimes.Length < 1)
 		{
-
+			gamecontroller.enemies = 0;
 		}
 	}
 
