@@ -26,17 +26,19 @@ public class BannerAd : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each call builds a new BannerView and replaces the static reference.
+	/// Each call destroys the old BannerView, builds a new one and replaces the static reference.
 	/// </summary>
 	void RequestBanner()
 	{
 
 		string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
+		if (bannerView != null)
+			bannerView.Destroy();
 		bannerView = new BannerView(adUnitId, AdSize.SmartBanner , AdPosition.Top);
 		bannerView.OnAdLoaded += HandleAdLoaded;
 		// Called when an ad request failed to load.
 		bannerView.OnAdFailedToLoad += HandleAdFailedToLoad;
-		bannerView.OnAdLoaded += HandleAdOpened;
+		bannerView.OnAdOpening += HandleAdOpened;
 		// Called when the user returned from the app after an ad click.
 		bannerView.OnAdClosed += HandleAdClosed;
 		// Called when the ad click caused the user to leave the application.

@@ -35,7 +35,7 @@ public class InterstitialAdShow : MonoBehaviour
         }
     }
     /// <summary>
-    /// The first instance is kept across scenes, and later copies destroy their own objects.
+    /// The first instance is kept across scenes, and later copies destroy their own objects and ask for no ad.
     /// </summary>
     void Awake()  // constructor kinda
     {
@@ -47,14 +47,17 @@ public class InterstitialAdShow : MonoBehaviour
         else
         {
             if (this != InterstitialAdShow_instance)
+            {
                 Destroy(this.gameObject);
+                return;
+            }
         }
 
         RequestInterstitial();
     }
 
     /// <summary>
-    /// Each request makes a fresh InterstitialAd and registers the handlers on that new object.
+    /// Each request destroys the previous InterstitialAd, makes a fresh one and registers the handlers on that new object.
     /// </summary>
     private void RequestInterstitial()
     {
@@ -62,6 +65,9 @@ public class InterstitialAdShow : MonoBehaviour
 
 
 
+        // Release the previous interstitial.
+        if (interstitial != null)
+            interstitial.Destroy();
         // Create an interstitial.
         interstitial = new InterstitialAd(adUnitId);
         // Register for ad events.

@@ -6,7 +6,7 @@ namespace GoogleMobileAds.Api
 {
     public class BannerView
     {
-        public event EventHandler<EventArgs> OnAdLoaded, OnAdClosed, OnAdLeavingApplication;
+        public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
         public BannerView(string adUnitId, AdSize adSize, AdPosition position)
@@ -27,6 +27,11 @@ namespace GoogleMobileAds.Api
         public void Hide()
         {
             Console.WriteLine("AdMob banner: Hide");
+        }
+
+        public void Destroy()
+        {
+            Console.WriteLine("AdMob banner: Destroy");
         }
     }
 
@@ -59,6 +64,11 @@ namespace GoogleMobileAds.Api
             loaded = false;
             OnAdOpening?.Invoke(this, EventArgs.Empty);
             OnAdClosed?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void Destroy()
+        {
+            Console.WriteLine("AdMob interstitial: Destroy");
         }
     }
 
