@@ -1,14 +1,14 @@
 using UnityEngine;
 using UnityStandardAssets.Characters.FirstPerson;
 public class GameHandler : MonoBehaviour {
-	GameObject[] allenimes;
+	GameObject[] allenemies;
 	public GameObject[] alltargets;
 
 	public GameObject[] All_Eniemes;
 
 	// Use this for initialization
 	void Start () {
-		allenimes = GameObject.FindGameObjectsWithTag("Flesh");
+		allenemies = GameObject.FindGameObjectsWithTag("Flesh");
 		// Logs the sum of the two ints, so level 3 with GameEnd 0 logs 3.
 		print(PlayerPrefs.GetInt("game_level")+PlayerPrefs.GetInt("GameEnd"));
 		// Each branch only deactivates objects and never activates any. The scene must start with
@@ -296,8 +296,8 @@ public class GameHandler : MonoBehaviour {
 		}
 		  // Refreshed every frame. FindGameObjectsWithTag returns only active objects, so enemies
 		  // hidden in Start are not counted.
-		  allenimes = GameObject.FindGameObjectsWithTag("Flesh");
-		if (allenimes.Length < 1)
+		  allenemies = GameObject.FindGameObjectsWithTag("Flesh");
+		if (allenemies.Length < 1)
 		{
 			gamecontroller.enemies = 0;
 		}
