@@ -84,7 +84,7 @@ public class InterstitialAdShow : MonoBehaviour
     private AdRequest createAdRequest()
     {
         return new AdRequest.Builder()
-                .AddTestDevice("SIMULATOR")
+                .AddTestDevice(AdRequest.TestDeviceSimulator)
 
                 .AddTestDevice("0123456789ABCDEF0123456789ABCDEF")
                 .AddKeyword("game")
