@@ -23,7 +23,7 @@ public class BlinkingImage : MonoBehaviour
     {
         while (true)
         {
-            switch ((image.color.a.ToString()))
+            switch (image.color.a.ToString())
             {
                 case "0":
                     image.color = new Color(image.color.r, image.color.g, image.color.b, 1);

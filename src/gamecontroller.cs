@@ -55,7 +55,7 @@ public class gamecontroller : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		timertext.text = (totaltime).ToString ();
+		timertext.text = totaltime.ToString ();
 		// Running out of time sets loose. Because the win check below needs !loose, a loss takes
 		// priority in the same frame.
 		if (totaltime <= 0 || loose) {
